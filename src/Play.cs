@@ -30,8 +30,8 @@ public class Play : MonoBehaviour {
 		// Loads the first video here. Later loads run from the closed handler.
 		YeniReklamAl (null, null);
 
-		// These handlers are added on every Start of this scene, and the ad object is shared, so
-		// coming back here again stacks more handlers.
+		// The ad object is shared, so OnDestroy takes these handlers off again when the scene is
+		// left.
 		reklam.OnAdClosed += YeniReklamAl;
 		reklam.OnAdRewarded += OyuncuyuOdullendir;
 
@@ -90,5 +90,10 @@ public class Play : MonoBehaviour {
 
 	void howtoplay () {
 		Application.LoadLevel (3);
+	}
+
+	void OnDestroy () {
+		RewardBasedVideoAd.Instance.OnAdClosed -= YeniReklamAl;
+		RewardBasedVideoAd.Instance.OnAdRewarded -= OyuncuyuOdullendir;
 	}
 }

@@ -214,8 +214,12 @@ public class Host {
 		}
 	}
 
-	GameObject Obj (string name) {
-		if (holders.ContainsKey (name)) name = holders[name];
+	static string Holder (string field) {
+		return holders.ContainsKey (field) ? holders[field] : field;
+	}
+
+	GameObject Obj (string field) {
+		string name = Holder (field);
 		GameObject o;
 		if (!built.TryGetValue (name, out o)) {
 			o = new GameObject (name);
@@ -226,7 +230,7 @@ public class Host {
 	}
 
 	T Part<T> (string field) where T : Component {
-		GameObject o = Find (holders.ContainsKey (field) ? holders[field] : field, false);
+		GameObject o = Find (Holder (field), false);
 		T part = o == null ? null : o.GetComponent<T> ();
 		if (part == null) Console.WriteLine ("no " + typeof (T).Name + " in field " + field);
 		return part;

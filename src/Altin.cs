@@ -21,7 +21,7 @@ public class Altin : MonoBehaviour {
 	
 		oyuncu = PlayerObject.GetComponent<oyuncuHareket> ();
 
-		altin = GameObject.Find ("Altın");
+		altin = gameObject;
 
 		Invoke("nesne",3f);
 
@@ -45,7 +45,7 @@ public class Altin : MonoBehaviour {
 			ypozisyon = Random.Range (1, 7);
 		}
 
-		Instantiate (altin, new Vector3 (xpozisyon, ypozisyon, 0),Quaternion.EulerAngles (90f, 0f, 0f));
+		Instantiate (altin, new Vector3 (xpozisyon, ypozisyon, 0),Quaternion.Euler (90f, 0f, 0f)).SetActive (true);
 
 	}
 

@@ -35,7 +35,7 @@ public class oyunSonu : MonoBehaviour {
 
 	}
 	
-	void FixedUpdate () {
+	void Update () {
 
 		Screen.SetResolution (1280,720,true);
 
@@ -45,7 +45,7 @@ public class oyunSonu : MonoBehaviour {
 
 		}
 
-		// The highscore is saved every physics step while this screen runs, so it is kept even if
+		// The highscore is saved every frame while this screen runs, so it is kept even if
 		// the scene is left without pressing a button.
 		if (oyuncu.skor > PlayerPrefs.GetInt ("highscore")) {
 			PlayerPrefs.SetInt ("highscore", (int)oyuncu.skor);

@@ -40,8 +40,10 @@ public class top : MonoBehaviour {
 		halo = ilktop.GetComponent ("Halo");
 		halo.GetType().GetProperty("enabled").SetValue(halo,false,null);
 		uretmezamani = 4;
-		// Each ball spawns one new ball 4 seconds after its Start. The value set later in
-		// FixedUpdate does not change a call already scheduled.
+		if(oyuncu.toplaridurdur == true)
+			uretmezamani = 6;
+		// Each ball spawns one new ball 4 seconds after its Start, or 6 when it starts while the
+		// balls are frozen. The value set later in FixedUpdate does not change a call already scheduled.
 		Invoke ("nesne", uretmezamani);
 		Renderer r = GetComponent<Renderer> ();
 

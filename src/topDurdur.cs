@@ -12,7 +12,7 @@ public class topDurdur : MonoBehaviour {
 	void Start () {
 
 		oyuncu = PlayerObject.GetComponent<oyuncuHareket>();
-		topdurdur = GameObject.Find ("TopDurdur");
+		topdurdur = gameObject;
 
 		// The freeze pick-up first appears 35 seconds after its Start, and each copy made from it
 		// does the same.
@@ -35,7 +35,7 @@ public class topDurdur : MonoBehaviour {
 			ypozisyon = Random.Range (1, 7);
 		}
 
-		Instantiate (topdurdur, new Vector3 (xpozisyon, ypozisyon, 0),Quaternion.Euler (-90f, 0f, 0f));
+		Instantiate (topdurdur, new Vector3 (xpozisyon, ypozisyon, 0),Quaternion.Euler (-90f, 0f, 0f)).SetActive (true);
 
 	}
 

@@ -12,7 +12,7 @@ public class topYoket : MonoBehaviour {
 	void Start () {
 
 		oyuncu = PlayerObject.GetComponent<oyuncuHareket>();
-		topyoket = GameObject.Find ("TopYoket");
+		topyoket = gameObject;
 
 		// The clear pick-up first appears 50 seconds after its Start, and each copy repeats this.
 		Invoke ("nesne", 50f);
@@ -33,7 +33,7 @@ public class topYoket : MonoBehaviour {
 			ypozisyon = Random.Range (1, 7);
 		}
 
-		Instantiate (topyoket, new Vector3 (xpozisyon, ypozisyon, 0),Quaternion.Euler (0f, 90f, 0f));
+		Instantiate (topyoket, new Vector3 (xpozisyon, ypozisyon, 0),Quaternion.Euler (0f, 90f, 0f)).SetActive (true);
 
 	}
 

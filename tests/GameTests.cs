@@ -309,16 +309,16 @@ public class GameTests {
 	// Gold
 
 	[Fact]
-	public void GoldAppearsEvery3SecondsOutsideTheCorners () {
+	public void GoldAppearsEvery3SecondsOutsideTheCornersAfterTheFirstIsCollected () {
 		Host host = Game ();
-		host.Command ("wait 2.9");
+		Play (host, "touch Altın", "wait 2.9");
 		Assert.False (Shown ("Altın(Clone)"));
 		host.Command ("wait 60");
 		GameObject[] gold = GameObject.FindGameObjectsWithTag ("altin");
 		Assert.True (gold.Length > 15);
 		foreach (GameObject g in gold) {
 			Vector3 at = g.transform.position;
-			Assert.False (g.name == "Altın(Clone)" && ((at.x > 7 && at.y < 3.5) || (at.x < -6 && at.y < 3.7)));
+			Assert.False ((at.x > 7 && at.y < 3.5) || (at.x < -6 && at.y < 3.7));
 		}
 	}
 
@@ -351,9 +351,9 @@ public class GameTests {
 	// Freeze and clear
 
 	[Fact]
-	public void FreezeHoldsTheBallsFor5Seconds () {
+	public void FreezeHoldsTheBallsFor5SecondsAndComesBackEvery35 () {
 		Host host = Game ();
-		host.Command ("wait 34.9");
+		Play (host, "touch TopDurdur", "wait 5", "wait 29.9");
 		Assert.False (Shown ("TopDurdur(Clone)"));
 		Play (host, "wait 0.2", "touch TopDurdur(Clone)");
 		Assert.True (Shown ("freeze"));
@@ -361,12 +361,14 @@ public class GameTests {
 		host.Command ("wait 5");
 		Assert.False (Shown ("freeze"));
 		foreach (GameObject ball in GameObject.FindGameObjectsWithTag ("top")) Assert.False (ball.GetComponent<Rigidbody> ().isKinematic);
+		host.Command ("wait 30");
+		Assert.True (Shown ("TopDurdur(Clone)(Clone)"));
 	}
 
 	[Fact]
-	public void ClearHidesTheBallsFor1Second () {
+	public void ClearHidesTheBallsFor1SecondAndComesBackEvery50 () {
 		Host host = Game ();
-		host.Command ("wait 49.9");
+		Play (host, "touch TopYoket", "wait 49.9");
 		Assert.False (Shown ("TopYoket(Clone)"));
 		Play (host, "wait 0.2", "touch TopYoket(Clone)");
 		Assert.True (Shown ("shock"));
@@ -375,6 +377,8 @@ public class GameTests {
 		Assert.False (Shown ("shock"));
 		host.Command ("wait 4");
 		Assert.True (Shown ("Top(Clone)"));
+		host.Command ("wait 45");
+		Assert.True (Shown ("TopYoket(Clone)(Clone)"));
 	}
 
 	// Falling and game over
@@ -399,7 +403,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void PlayAgainAndBackLeaveTheGameOverScreen () {
+	public void PlayAgainBackAndEscapeLeaveTheGameOverScreen () {
 		Host host = Game ();
 		Play (host, "move 0 -2", "click playagainbutton");
 		Assert.Equal (1, host.level);
@@ -407,6 +411,8 @@ public class GameTests {
 		Play (host, "move 0 -2", "click backbutton");
 		Assert.Equal (0, host.level);
 		Assert.Equal (1f, Time.timeScale);
+		Play (host, "click playbuton", "move 0 -2", "key escape");
+		Assert.Equal (0, host.level);
 	}
 
 	// One more chance
@@ -432,7 +438,7 @@ public class GameTests {
 
 	[Fact]
 	public void OfflineTheChanceAsksToConnectAndIgnoresClicks () {
-		Play (Game (), "net off", "move 0 -2", "click onemorechancebutton");
+		Play (Game (), "move 0 -2", "net off", "click onemorechancebutton");
 		Assert.Contains ("Please Connect to the Internet", Label ("onemorechancetext"));
 		Assert.False (Shown ("Oyuncu"));
 	}

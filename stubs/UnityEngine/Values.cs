@@ -34,10 +34,6 @@ namespace UnityEngine {
 		public static Quaternion Euler (float x, float y, float z) {
 			return identity;
 		}
-
-		public static Quaternion EulerAngles (float x, float y, float z) {
-			return identity;
-		}
 	}
 
 	public struct Color {

@@ -43,7 +43,8 @@ public class top : MonoBehaviour {
 		if(oyuncu.toplaridurdur == true)
 			uretmezamani = 6;
 		// Each ball spawns one new ball 4 seconds after its Start, or 6 when it starts while the
-		// balls are frozen. The value set later in FixedUpdate does not change a call already scheduled.
+		// balls are frozen. The value set later in FixedUpdate does not change a call already
+		// scheduled.
 		Invoke ("nesne", uretmezamani);
 		Renderer r = GetComponent<Renderer> ();
 

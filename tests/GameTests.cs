@@ -353,7 +353,7 @@ public class GameTests {
 	[Fact]
 	public void FreezeHoldsTheBallsFor5SecondsAndComesBackEvery35 () {
 		Host host = Game ();
-		Play (host, "touch TopDurdur", "wait 5", "wait 29.9");
+		Play (host, "touch TopDurdur", "wait 34.9");
 		Assert.False (Shown ("TopDurdur(Clone)"));
 		Play (host, "wait 0.2", "touch TopDurdur(Clone)");
 		Assert.True (Shown ("freeze"));

@@ -82,8 +82,8 @@ public class oyuncuHareket : MonoBehaviour {
 		butonpause.onClick.AddListener (pause);
 		butonresume.onClick.AddListener (resume);
 		butonhome.onClick.AddListener (home);
-		audiobutton1.onClick.AddListener (audio1);
-		audiobutton2.onClick.AddListener (mute);
+		audiobutton1.onClick.AddListener (mute);
+		audiobutton2.onClick.AddListener (unmute);
 
 		// Unknown saved values fall back to the first helicopter variant through the default case.
 		oyuncusecim = PlayerPrefs.GetInt ("oyuncu", 0);
@@ -338,10 +338,10 @@ public class oyuncuHareket : MonoBehaviour {
 		}
 	}
 
-	void audio1 () {
+	void mute () {
 		PlayerPrefs.SetInt ("volume", 1);
 	}
-	void mute () {
+	void unmute () {
 		PlayerPrefs.SetInt ("volume", 0);
 	}
 }

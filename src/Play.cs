@@ -24,8 +24,7 @@ public class Play : MonoBehaviour {
 		rewardbuton.onClick.AddListener (reward);
 		howtoplaybuton.onClick.AddListener (howtoplay);
 
-		RewardBasedVideoAd reklam;
-		reklam = RewardBasedVideoAd.Instance;
+		RewardBasedVideoAd reklam = RewardBasedVideoAd.Instance;
 
 		// Loads the first video here. Later loads run from the closed handler.
 		YeniReklamAl (null, null);
@@ -76,11 +75,8 @@ public class Play : MonoBehaviour {
 
 
 	public void YeniReklamAl(object sender, System.EventArgs args) {
-		RewardBasedVideoAd reklam;
-		reklam = RewardBasedVideoAd.Instance;
-
 		AdRequest reklamTalebi = new AdRequest.Builder().Build();
-		reklam.LoadAd(reklamTalebi, "YOUR_REWARDED_AD_UNIT_ID");
+		RewardBasedVideoAd.Instance.LoadAd(reklamTalebi, "YOUR_REWARDED_AD_UNIT_ID");
 	}
 
 	void OyuncuyuOdullendir(object sender, Reward odul) {
